@@ -63,7 +63,7 @@ public static class Program {
 		switch (scene) {
 		case "Splash": new GameObject(scene).AddComponent<Splash>(); break;
 		case "MainMenu": new GameObject(scene).AddComponent<MainMenu>(); break;
-		case "CarSelection": new GameObject(scene); break;
+		case "CarSelection": new GameObject(scene).AddComponent<CarSelection>(); break;
 		case "LevelsScene": LevelsScene(); break;
 		default: Level(); break;
 		}

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -18,5 +19,17 @@ public class GameTests {
 		Play("wait 2.9");
 		Assert.Equal("Splash", Application.loadedLevelName);
 		Assert.Contains("Scene MainMenu", Play("wait 0.1"));
+	}
+
+	[Fact]
+	public void SelectedTruckIsTheOneInTheLevel() {
+		Program.Start();
+		Assert.Contains("Scene CarSelection", Play("wait 3", "send MainMenu PlayBtn"));
+		Assert.Contains("Scene LevelsScene", Play("send CarSelection SelectCar 3"));
+		Play("send LevelsSceneScript Level1");
+		var buttons = GameObject.Find("RCCCanvas").GetComponent<GamePlayButtons>();
+		var cars = new[] { buttons.Car1, buttons.Car2, buttons.Car3, buttons.Car4, buttons.Car5, buttons.Car6 };
+		Assert.Equal(new[] { "Car3" }, cars.Where(c => c.activeSelf).Select(c => c.name));
+		Assert.Same(buttons.Car3.transform, GameObject.Find("RCCMainCamera").GetComponent<RCCCarCamera>().playerCar);
 	}
 }
