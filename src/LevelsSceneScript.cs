@@ -208,6 +208,41 @@ public class LevelsSceneScript : MonoBehaviour {
 		Loading.SetActive(true);
 	}
 
+	public void Level16()
+	{
+		GameObject.Find("ButtonSound").GetComponent<AudioSource>().Play();
+		Application.LoadLevel(16);
+		Loading.SetActive(true);
+	}
+
+	public void Level17()
+	{
+		GameObject.Find("ButtonSound").GetComponent<AudioSource>().Play();
+		Application.LoadLevel(17);
+		Loading.SetActive(true);
+	}
+
+	public void Level18()
+	{
+		GameObject.Find("ButtonSound").GetComponent<AudioSource>().Play();
+		Application.LoadLevel(18);
+		Loading.SetActive(true);
+	}
+
+	public void Level19()
+	{
+		GameObject.Find("ButtonSound").GetComponent<AudioSource>().Play();
+		Application.LoadLevel(19);
+		Loading.SetActive(true);
+	}
+
+	public void Level20()
+	{
+		GameObject.Find("ButtonSound").GetComponent<AudioSource>().Play();
+		Application.LoadLevel(20);
+		Loading.SetActive(true);
+	}
+
 
 
 	public void Back()
