@@ -9,8 +9,8 @@ using System.Reflection;
 
 namespace UnityEngine {
 	public static class Engine {
-		public static string[] Levels;
-		public static Action<string> Build;
+		internal static string[] Levels;
+		static Action<string> Build;
 		public static readonly List<GameObject> Objects = new List<GameObject>();
 		public static KeyCode? Key;
 		public static bool Ended;
