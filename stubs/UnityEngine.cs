@@ -28,7 +28,7 @@ namespace UnityEngine {
 		}
 
 		public static void Frame() {
-			foreach (var b in Live()) Call(b, "Update");
+			foreach (var b in Live<MonoBehaviour>()) Call(b, "Update");
 			if (Time.timeScale > 0) Step();
 			time += 0.02 * Time.timeScale;
 			foreach (var r in routines.ToList()) if (time >= r.until - 1e-6) Run(r);
@@ -51,14 +51,12 @@ namespace UnityEngine {
 		}
 
 		internal static void Wake() {
-			var list = Live().Where(b => !b.woken).ToList();
+			var list = Live<MonoBehaviour>().Where(b => !b.woken).ToList();
 			foreach (var b in list) { b.woken = true; Call(b, "Awake"); }
 			foreach (var b in list) Call(b, "Start");
 		}
 
-		static List<MonoBehaviour> Live() => Objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
-
-		internal static List<Collider> Colliders() => Objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<Collider>()).ToList();
+		internal static List<T> Live<T>() => Objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<T>()).ToList();
 
 		static bool Call(MonoBehaviour b, string method, params object[] args) {
 			var m = b.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
@@ -78,8 +76,8 @@ namespace UnityEngine {
 		}
 
 		static void Step() {
-			foreach (var b in Live()) Call(b, "FixedUpdate");
-			var colliders = Colliders();
+			foreach (var b in Live<MonoBehaviour>()) Call(b, "FixedUpdate");
+			var colliders = Live<Collider>();
 			var now = new HashSet<(Collider, Collider)>();
 			foreach (var a in colliders)
 				foreach (var b in colliders)
@@ -231,7 +229,7 @@ namespace UnityEngine {
 	public static class Physics {
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance) {
 			hitInfo = default;
-			foreach (var c in Engine.Colliders()) {
+			foreach (var c in Engine.Live<Collider>()) {
 				float d = c.Enter(origin, direction);
 				if (d <= maxDistance && (hitInfo.collider == null || d < hitInfo.distance)) hitInfo = new RaycastHit { distance = d, collider = c };
 			}
