@@ -21,8 +21,6 @@ public class RayCastForward : MonoBehaviour {
     {
         RaycastHit raycastHit;        
 
-        float distance;
-
         // The ray runs along the object's local up axis, not forward. Terrain counts only within
         // 10 units along that axis.
         Vector3 fwd = transform.TransformDirection(Vector3.up);
@@ -30,7 +28,6 @@ public class RayCastForward : MonoBehaviour {
         Debug.DrawRay(transform.position, fwd, Color.green);
         if (Physics.Raycast(transform.position, fwd, out raycastHit, 10))
         {
-            distance = raycastHit.distance;
             if (raycastHit.collider.tag == "Terrain")
             {
 				print("Roadan");
