@@ -23,10 +23,10 @@ public class RayCastForward : MonoBehaviour {
 
         // The ray runs along the object's local up axis, not forward. Terrain counts only within
         // 10 units along that axis.
-        Vector3 fwd = transform.TransformDirection(Vector3.up);
+        Vector3 up = transform.TransformDirection(Vector3.up);
 
-        Debug.DrawRay(transform.position, fwd, Color.green);
-        if (Physics.Raycast(transform.position, fwd, out raycastHit, 10))
+        Debug.DrawRay(transform.position, up, Color.green);
+        if (Physics.Raycast(transform.position, up, out raycastHit, 10))
         {
             if (raycastHit.collider.tag == "Terrain")
             {
